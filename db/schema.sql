@@ -1,0 +1,59 @@
+-- The database, its user, the tables that the pages write, and the states and cities that no
+-- page of this site creates. Safe to run again.
+CREATE DATABASE IF NOT EXISTS ceasefire CHARACTER SET utf8mb4;
+CREATE USER IF NOT EXISTS 'ceasefire'@'localhost' IDENTIFIED BY 'ceasefire';
+GRANT ALL PRIVILEGES ON ceasefire.* TO 'ceasefire'@'localhost';
+USE ceasefire;
+
+CREATE TABLE IF NOT EXISTS StateMaster (
+    StateID CHAR(36) NOT NULL PRIMARY KEY,
+    StateName VARCHAR(100) NOT NULL,
+    GSTStateCode CHAR(2) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS CityMaster (
+    CityID CHAR(36) NOT NULL PRIMARY KEY,
+    CityCode VARCHAR(20) NOT NULL,
+    CityName VARCHAR(100) NOT NULL,
+    StateID CHAR(36) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS OfficeTypeMaster (
+    OfficeTypeID CHAR(36) NOT NULL PRIMARY KEY,
+    OfficeTypeCode VARCHAR(20) NOT NULL,
+    OfficeTypeName VARCHAR(100) NOT NULL,
+    IsActive TINYINT(1) NOT NULL DEFAULT 1
+);
+
+CREATE TABLE IF NOT EXISTS OfficeMaster (
+    OfficeID CHAR(36) NOT NULL PRIMARY KEY,
+    ParentOfficeID CHAR(36) NULL,
+    OfficeTypeID CHAR(36) NOT NULL,
+    OfficeCode VARCHAR(20) NOT NULL,
+    OfficeName VARCHAR(100) NOT NULL,
+    OfficeAddress VARCHAR(250) NULL,
+    Pincode VARCHAR(10) NOT NULL,
+    CityID CHAR(36) NOT NULL,
+    StateID CHAR(36) NOT NULL,
+    ContactPerson VARCHAR(100) NOT NULL,
+    Mobile VARCHAR(20) NULL,
+    Phone VARCHAR(20) NULL,
+    Email VARCHAR(100) NULL,
+    PersonalNo VARCHAR(20) NULL,
+    GSTNo VARCHAR(15) NULL,
+    IsHeadOffice TINYINT(1) NOT NULL DEFAULT 0,
+    IsActive TINYINT(1) NOT NULL DEFAULT 1
+);
+
+INSERT IGNORE INTO StateMaster (StateID, StateName, GSTStateCode) VALUES
+    ('5e1d0c7a-0007-4000-8000-000000000007', 'DELHI', '07'),
+    ('5e1d0c7a-0027-4000-8000-000000000027', 'MAHARASHTRA', '27'),
+    ('5e1d0c7a-0029-4000-8000-000000000029', 'KARNATAKA', '29'),
+    ('5e1d0c7a-0033-4000-8000-000000000033', 'TAMIL NADU', '33');
+
+INSERT IGNORE INTO CityMaster (CityID, CityCode, CityName, StateID) VALUES
+    ('c17ec0de-0001-4000-8000-000000000001', 'DEL', 'NEW DELHI', '5e1d0c7a-0007-4000-8000-000000000007'),
+    ('c17ec0de-0002-4000-8000-000000000002', 'MUM', 'MUMBAI', '5e1d0c7a-0027-4000-8000-000000000027'),
+    ('c17ec0de-0003-4000-8000-000000000003', 'PUN', 'PUNE', '5e1d0c7a-0027-4000-8000-000000000027'),
+    ('c17ec0de-0004-4000-8000-000000000004', 'BLR', 'BENGALURU', '5e1d0c7a-0029-4000-8000-000000000029'),
+    ('c17ec0de-0005-4000-8000-000000000005', 'CHE', 'CHENNAI', '5e1d0c7a-0033-4000-8000-000000000033');
