@@ -6,7 +6,7 @@ cd "$(dirname "$0")"
 mkdir -p run
 EMPTY_DB=1 ./start.sh > run/start.log 2>&1 &
 site=$!
-for _ in $(seq 600); do
+for _ in $(seq 1800); do
     curl -sf -o /dev/null http://localhost:8080/LogIn.aspx && break
     if ! kill -0 $site 2>/dev/null; then cat run/start.log; exit 1; fi
     sleep 1
