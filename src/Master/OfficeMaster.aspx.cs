@@ -801,6 +801,13 @@ public partial class Master_OfficeMaster : System.Web.UI.Page
                     // the table held in view state.
                     dtTemp = vsMasterDataSet.Tables[0].Copy();
                 }
+                // A search with no match leaves this null, which gets the same message as an
+                // empty list.
+                if (dtTemp == null)
+                {
+                    MessageBox.Show(Message.MessageType.Error, "There is no record to export !");
+                    return;
+                }
                 // Add a serial column at position 0, numbered from 1 in row order. For example,
                 // three filtered rows get 1, 2 and 3.
                 dtTemp.Columns.Add("SL#", typeof(int)).SetOrdinal(0);
