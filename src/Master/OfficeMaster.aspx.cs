@@ -465,8 +465,8 @@ public partial class Master_OfficeMaster : System.Web.UI.Page
                 // The choice of action rests on the link's visible text ("Delete", "Edit" or
                 // "View"), not on the command name. Renaming a link in the markup changes which
                 // branch runs.
-                string returnCol = (((System.Web.UI.WebControls.LinkButton)(e.CommandSource)).Text);
-                if (returnCol == "Delete")
+                string lnkTxt = ((System.Web.UI.WebControls.LinkButton)e.CommandSource).Text;
+                if (lnkTxt == "Delete")
                 {
                     // The command argument must hold an OfficeID in Guid form; any other value
                     // throws here and is reported by the catch.
@@ -493,14 +493,14 @@ public partial class Master_OfficeMaster : System.Web.UI.Page
                 }
                 // This is a separate if rather than an else, but after a delete the link text
                 // cannot also be Edit or View.
-                if (returnCol == "Edit")
+                if (lnkTxt == "Edit")
                 {
                     ViewRecord(e);
                     SetCtrlFocus();
                     DisableEnable(true);
                     txtOfficeType.Focus();
                 }
-                else if (returnCol == "View")
+                else if (lnkTxt == "View")
                 {
                     // View fills the same fields as Edit, then hides Update and disables the
                     // inputs, so the record can only be read.
