@@ -783,7 +783,7 @@ public partial class Master_OfficeMaster : System.Web.UI.Page
         {
             if (vsMasterDataSet != null && vsMasterDataSet.Tables.Count > 0 && vsMasterDataSet.Tables[0].Rows.Count > 0)
             {
-                DataTable dtTemp = null;
+                DataTable dtExport = null;
                 if (!string.IsNullOrEmpty(txtSearch.Text))
                 {
                     // Use the same filter as FillGridView, so the export holds exactly the rows
@@ -792,35 +792,35 @@ public partial class Master_OfficeMaster : System.Web.UI.Page
                     DataRow[] resultRow = vsMasterDataSet.Tables[0].Select("[Office Code] like '" + searchText + "%' or [Office Name] like '" + searchText + "%'");
                     if (resultRow != null && resultRow.Length > 0)
                     {
-                        dtTemp = resultRow.CopyToDataTable<DataRow>();
+                        dtExport = resultRow.CopyToDataTable<DataRow>();
                     }
                 }
                 else
                 {
                     // Export a copy, so the added serial column and the removed key never change
                     // the table held in view state.
-                    dtTemp = vsMasterDataSet.Tables[0].Copy();
+                    dtExport = vsMasterDataSet.Tables[0].Copy();
                 }
                 // A search with no match leaves this null, which gets the same message as an
                 // empty list.
-                if (dtTemp == null)
+                if (dtExport == null)
                 {
                     MessageBox.Show(Message.MessageType.Error, "There is no record to export !");
                     return;
                 }
                 // Add a serial column at position 0, numbered from 1 in row order. For example,
                 // three filtered rows get 1, 2 and 3.
-                dtTemp.Columns.Add("SL#", typeof(int)).SetOrdinal(0);
+                dtExport.Columns.Add("SL#", typeof(int)).SetOrdinal(0);
 
-                for (int i = 0; i < dtTemp.Rows.Count; i++)
+                for (int i = 0; i < dtExport.Rows.Count; i++)
                 {
-                    dtTemp.Rows[i]["SL#"] = i + 1;
+                    dtExport.Rows[i]["SL#"] = i + 1;
                 }
                 // The key column is taken out only after numbering, so the workbook shows the
                 // serial and the data columns without the internal id.
-                Helper.DeleteColumn(dtTemp, "OfficeID");
+                Helper.DeleteColumn(dtExport, "OfficeID");
 
-                ExportToExcel.ConvertDtToExcel(dtTemp, "OfficeMaster", "");
+                ExportToExcel.ConvertDtToExcel(dtExport, "OfficeMaster", "");
             }
             else
             {
